@@ -1,0 +1,423 @@
+using UnityEngine;
+
+
+using System.IO;
+
+
+
+/// <summary>
+/// Editor export: writes the current layout to save.txt under Application.dataPath, one line per
+/// object with a numeric type code first.
+/// </summary>
+public class checkButton : MonoBehaviour {
+
+
+
+	string FileName;
+
+
+
+	public Camera cameraObj;
+
+
+
+	public GameObject cameraObj2;
+
+
+
+	string[] str;
+
+
+
+	int linenumber;
+
+
+
+	// Use this for initialization
+
+
+
+	void Start () {
+
+
+
+		FileName = Application.dataPath + "/save.txt";
+
+
+
+		// save.txt must already exist with at least as many lines as will be written, since lines
+		// are assigned by index into this array.
+		str = File.ReadAllLines(FileName);
+
+
+
+		// Blanks the first 40 lines so leftovers from an earlier export are overwritten.
+		for (int i = 0; i < 40; i++) {
+
+
+
+			str[i] = "  ";
+
+
+
+		}
+
+
+
+	}
+
+
+
+	// Update is called once per frame
+
+
+
+	void Update () {
+
+
+
+	}
+
+
+
+	public void check(){
+
+
+
+		charNum charNumAI = cameraObj2.GetComponent<charNum>();
+
+
+
+		int worker_rightNum = charNumAI.worker_rightNum;
+
+
+
+		int worker_leftNum = charNumAI.worker_leftNum;
+
+
+
+		int worker_backNum = charNumAI.worker_backNum;
+
+
+
+		int worker_returnNum = charNumAI.worker_returnNum;
+
+
+
+		// Header line: four zeros, the camera size, then the allowed counts for right, left, back
+		// and return helpers.
+		str [linenumber] = "0 " + "0 " + "0 " + "0 " + cameraObj.orthographicSize + " " + worker_rightNum + " " + worker_leftNum + " " + worker_backNum + " " + worker_returnNum;
+
+
+
+		File.WriteAllLines (FileName, str);
+
+
+
+		// linenumber is never reset, so pressing again appends after the previous export.
+		linenumber++;
+
+
+
+		GameObject[] creatPoint = GameObject.FindGameObjectsWithTag ("createPoint");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			// Snaps grid points to whole units before their coordinates are written.
+			creatPoint[i].transform.localPosition = new Vector3(Mathf.RoundToInt(creatPoint[i].transform.position.x),0,Mathf.RoundToInt(creatPoint[i].transform.position.z));
+
+
+
+			// Type codes: 1 grid point, 2 stopBox, 3 gold, 4 boss, 5 goal, 6 to 9 placed helpers,
+			// 10 stopBox_destroy, 11 and 12 the two chuansong kinds.
+			str [linenumber] = "1 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("stopBox");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "2 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("gold");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "3 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("boss");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			// Boss and goal lines also carry their y rotation, matching the rotation_y createAI
+			// reads for object IDs 4 and 5.
+			str [linenumber] = "4 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z + " " + creatPoint [i].transform.eulerAngles.y;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("goal");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "5 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z + " " + creatPoint [i].transform.eulerAngles.y;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("worker_right");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "6 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("worker_left");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "7 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("worker_back");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "8 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("worker_return");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "9 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("stopBox_destroy");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "10 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("chuansong01");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "11 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		creatPoint = GameObject.FindGameObjectsWithTag ("chuansong02");
+
+
+
+		for (int i = 0; i < creatPoint.Length; i++) {
+
+
+
+			str [linenumber] = "12 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+	}
+
+
+
+}

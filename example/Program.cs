@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -33,7 +34,12 @@ public static class Program {
 				if (target == null) {
 					return "no active object " + w[1] + "\n";
 				}
-				target.SendMessage (w[2], null, SendMessageOptions.DontRequireReceiver);
+				// Like an NGUI button, it calls the method of one script: the first that has it.
+				MonoBehaviour script = target.GetComponents<MonoBehaviour> ().FirstOrDefault (b => Method (b, w[2]) != null);
+				if (script == null) {
+					return "no method " + w[2] + " on " + w[1] + "\n";
+				}
+				Method (script, w[2]).Invoke (script, null);
 				Engine.Step ();
 				return "";
 			case "down":
@@ -50,6 +56,10 @@ public static class Program {
 			return "error: " + (e.InnerException ?? e).Message + "\n";
 		}
 		return "unknown command: " + line + "\n";
+	}
+
+	static MethodInfo Method (MonoBehaviour script, string name) {
+		return script.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 	}
 
 	static float Number (string s) {

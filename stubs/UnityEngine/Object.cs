@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -117,6 +118,10 @@ namespace UnityEngine {
 				}
 			}
 			return null;
+		}
+
+		public T[] GetComponents<T> () where T : class {
+			return components.OfType<T> ().ToArray ();
 		}
 
 		// Calls the named method on each script of the object, without the value where it takes none.

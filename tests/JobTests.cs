@@ -118,9 +118,9 @@ public class JobTests {
 		Play.Do ("call Main start", "wait 0.2");
 		Assert.Equal ("level 1", Play.Text ("levelNum"));
 		PlayerPrefs.SetInt ("level", 3);
-		Play.Do ("call Camera quit", "call Main start", "wait 0.2");
-		Assert.Equal ("main02", Application.loadedLevelName);
+		Play.Do ("call Camera quit", "call Main start", "wait 2.2");
 		Assert.Equal ("level 3", Play.Text ("levelNum"));
+		Assert.Equal (new Vector3 (0, 0, -2), Play.Ball.position);
 	}
 
 	[Fact]

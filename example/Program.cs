@@ -79,7 +79,7 @@ public static class Program {
 			UILabel label = o.GetComponent<UILabel> ();
 			Texture texture = o.GetComponent<UITexture> () != null ? o.GetComponent<UITexture> ().mainTexture : o.GetComponent<Renderer> () != null ? o.GetComponent<Renderer> ().material.mainTexture : null;
 			if (label != null) {
-				s.Append (" text=" + label.text);
+				s.Append (" text=" + label.text + (label.color.Equals (Color.red) ? " color=red" : ""));
 			}
 			if (texture != null) {
 				s.Append (" texture=" + texture.name);

@@ -35,13 +35,15 @@ public static class Program {
 					return "no active object " + w[1] + "\n";
 				}
 				// Like an NGUI button, it calls the method of one script: the first that has it.
-				MonoBehaviour script = target.GetComponents<MonoBehaviour> ().FirstOrDefault (b => Method (b, w[2]) != null);
-				if (script == null) {
-					return "no method " + w[2] + " on " + w[1] + "\n";
+				foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour> ()) {
+					MethodInfo method = script.GetType ().GetMethod (w[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					if (method != null) {
+						method.Invoke (script, null);
+						Engine.Step ();
+						return "";
+					}
 				}
-				Method (script, w[2]).Invoke (script, null);
-				Engine.Step ();
-				return "";
+				return "no method " + w[2] + " on " + w[1] + "\n";
 			case "down":
 			case "drag":
 			case "up":
@@ -56,10 +58,6 @@ public static class Program {
 			return "error: " + (e.InnerException ?? e).Message + "\n";
 		}
 		return "unknown command: " + line + "\n";
-	}
-
-	static MethodInfo Method (MonoBehaviour script, string name) {
-		return script.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 	}
 
 	static float Number (string s) {
@@ -77,21 +75,26 @@ public static class Program {
 			Vector3 p = o.transform.position;
 			s.Append (string.Join (" ", o.name, o.tag, Text (p.x), Text (p.y), Text (p.z), Text (o.transform.eulerAngles.y)));
 			UILabel label = o.GetComponent<UILabel> ();
-			Texture texture = o.GetComponent<UITexture> () != null ? o.GetComponent<UITexture> ().mainTexture : o.GetComponent<Renderer> () != null ? o.GetComponent<Renderer> ().material.mainTexture : null;
+			UITexture picture = o.GetComponent<UITexture> ();
+			Renderer renderer = o.GetComponent<Renderer> ();
+			UIPanel panel = o.GetComponent<UIPanel> ();
+			UIPlaySound buttonSound = o.GetComponent<UIPlaySound> ();
+			AudioSource audio = o.GetComponent<AudioSource> ();
+			Texture texture = picture != null ? picture.mainTexture : renderer != null ? renderer.material.mainTexture : null;
 			if (label != null) {
 				s.Append (" text=" + label.text + (label.color.Equals (Color.red) ? " color=red" : ""));
 			}
 			if (texture != null) {
 				s.Append (" texture=" + texture.name);
 			}
-			if (o.GetComponent<UIPanel> () != null) {
-				s.Append (" alpha=" + Text (o.GetComponent<UIPanel> ().alpha));
+			if (panel != null) {
+				s.Append (" alpha=" + Text (panel.alpha));
 			}
-			if (o.GetComponent<UIPlaySound> () != null) {
-				s.Append (" volume=" + Text (o.GetComponent<UIPlaySound> ().volume));
+			if (buttonSound != null) {
+				s.Append (" volume=" + Text (buttonSound.volume));
 			}
-			if (o.GetComponent<AudioSource> () != null) {
-				s.Append (" volume=" + Text (o.GetComponent<AudioSource> ().volume));
+			if (audio != null) {
+				s.Append (" volume=" + Text (audio.volume));
 			}
 			s.Append ("\n");
 		}

@@ -148,17 +148,14 @@ namespace UnityEngine {
 
 		static void Send (GameObject o, string message, Collider other) {
 			foreach (Component c in o.components.ToArray ()) {
-				MethodInfo m = MonoBehaviour.Method (c.GetType (), message);
-				if (m != null) {
-					Guard (() => m.Invoke (c, new object[] { other }));
-				}
+				Call (c, message, other);
 			}
 		}
 
-		static void Call (MonoBehaviour b, string name) {
-			MethodInfo m = MonoBehaviour.Method (b.GetType (), name);
+		static void Call (Component c, string name, params object[] args) {
+			MethodInfo m = MonoBehaviour.Method (c.GetType (), name);
 			if (m != null) {
-				Guard (() => m.Invoke (b, null));
+				Guard (() => m.Invoke (c, args));
 			}
 		}
 

@@ -104,6 +104,15 @@ public class checkButton : MonoBehaviour {
 
 
 
+		// Each export starts again on the first of the freshly blanked lines.
+		Start ();
+
+
+
+		linenumber = 0;
+
+
+
 		// Header line: four zeros, the camera size, then the allowed counts for right, left, back
 		// and return helpers.
 		str [linenumber] = "0 " + "0 " + "0 " + "0 " + cameraObj.orthographicSize + " " + worker_rightNum + " " + worker_leftNum + " " + worker_backNum + " " + worker_returnNum;
@@ -114,7 +123,6 @@ public class checkButton : MonoBehaviour {
 
 
 
-		// linenumber is never reset, so pressing again appends after the previous export.
 		linenumber++;
 
 

@@ -789,6 +789,15 @@ public class control : MonoBehaviour {
 
 
 
+			} else {
+
+
+
+				// Released over nothing, it is discarded as well.
+				Destroy(cloneCharObj);
+
+
+
 			}
 
 

@@ -47,6 +47,11 @@ public class createPoint : MonoBehaviour {
 
 
 
+		// A new call gets the whole 0.1 s window again.
+		StopCoroutine ("waitDelectDO");
+
+
+
 		StartCoroutine ("waitDelectDO");
 
 

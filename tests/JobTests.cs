@@ -280,5 +280,8 @@ public class JobTests {
 		Assert.Equal (new Vector3 (0, 0, 1), point.position);
 		string[] lines = File.ReadAllLines (Path.Combine (Application.dataPath, "save.txt"));
 		Assert.Equal (new[] { "0 0 0 0 7 1 0 0 0", "1 0 1", "3 0 -2", "3 0 -1", "3 0 0", "4 0 -3 0", "5 3 1 90", "6 0 1", "  " }, lines.Take (9));
+		// Pressed again once the helper is taken off, the shorter layout is written over the old one.
+		Play.Do ("down 0 1", "up 0 1", "wait 0.2", "call check check");
+		Assert.Equal (lines.Take (7).Append ("  "), File.ReadAllLines (Path.Combine (Application.dataPath, "save.txt")).Take (8));
 	}
 }

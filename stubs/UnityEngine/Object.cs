@@ -219,6 +219,11 @@ namespace UnityEngine {
 			StartCoroutine ((IEnumerator)Method (GetType (), methodName).Invoke (this, null));
 		}
 
+		// Drops the coroutines of that method; the compiler names its iterator <methodName>d__N.
+		public void StopCoroutine (string methodName) {
+			routines.RemoveAll (r => r.Value.GetType ().Name.StartsWith ("<" + methodName + ">"));
+		}
+
 		// Runs to the first yield at once; Engine.Step resumes it when its wait is over.
 		public void StartCoroutine (IEnumerator routine) {
 			Resume (routine);

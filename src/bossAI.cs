@@ -43,7 +43,7 @@ public class bossAI : MonoBehaviour {
 
 		GameObject clonShadow=Instantiate(shadowObj,transform.position, Quaternion.identity) as GameObject;
 		shadow scriptShadow=clonShadow.GetComponent<shadow>();
-		scriptShadow.target=gameObject.gameObject;
+		scriptShadow.target=gameObject;
 
 
 		MainCameraOBJ=GameObject.FindGameObjectWithTag("MainCamera");//初始化主相机
@@ -58,7 +58,7 @@ public class bossAI : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		// speedTemp is 0 until here, so nothing moves for the first second.
 		speedTemp=speed;
-		GameObject clontTurnPoint=Instantiate(turnPoint,transform.position, Quaternion.identity) as GameObject;//跟player方块一样在开始位置进行一次转向
+		Instantiate(turnPoint,transform.position, Quaternion.identity);//跟player方块一样在开始位置进行一次转向
 	}
 
 	void Update () {
@@ -81,7 +81,7 @@ public class bossAI : MonoBehaviour {
 				// 90 turns right, 270 turns left and 180 reverses.
 				transform.eulerAngles+=new Vector3(0,90,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				GameObject clonWorkerFX=Instantiate(workerFX,other.transform.position,Quaternion.identity)as GameObject;
 				// Every spawned effect prefab needs an AudioSource. Muting sets its volume to 0
 				// rather than skipping the spawn.
@@ -97,7 +97,7 @@ public class bossAI : MonoBehaviour {
 			if(script.putdownDO){//移动方块到位才行动
 				transform.eulerAngles+=new Vector3(0,270,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				GameObject clonWorkerFX=Instantiate(workerFX,other.transform.position,Quaternion.identity)as GameObject;		
 				AudioSource audio=clonWorkerFX.GetComponent<AudioSource>();
 				if(!soundDO){
@@ -109,7 +109,7 @@ public class bossAI : MonoBehaviour {
 			if(script.putdownDO){//移动方块到位才行动
 				transform.eulerAngles+=new Vector3(0,180,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				GameObject clonWorkerFX=Instantiate(workerFX,other.transform.position,Quaternion.identity)as GameObject;
 				AudioSource audio=clonWorkerFX.GetComponent<AudioSource>();
 				if(!soundDO){
@@ -120,7 +120,7 @@ public class bossAI : MonoBehaviour {
 
 			// This reverses where the ball stands, with no snap and no putdownDO check.
 			transform.eulerAngles+=new Vector3(0,180,0);
-			GameObject clonTurnPoint=Instantiate(turnPoint,transform.position, Quaternion.identity) as GameObject;
+			Instantiate(turnPoint,transform.position, Quaternion.identity);
 
 			GameObject clonWorkerFX=Instantiate(workerFX,other.transform.position,Quaternion.identity)as GameObject;
 			AudioSource audio=clonWorkerFX.GetComponent<AudioSource>();
@@ -143,7 +143,7 @@ public class bossAI : MonoBehaviour {
 				charNum scriptCharNum=MainCameraOBJ.GetComponent<charNum>();//统计角色数量脚本
 				scriptCharNum.worker_returnNum--;//当前算在返回中的角色--
 
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				GameObject clonWorkerFX=Instantiate(workerFX,other.transform.position,Quaternion.identity)as GameObject;
 				AudioSource audio=clonWorkerFX.GetComponent<AudioSource>();
 				if(!soundDO){

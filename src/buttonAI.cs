@@ -40,19 +40,19 @@ public class buttonAI : MonoBehaviour
 			int goldCount=PlayerPrefs.GetInt("goldCount");//金币数量
 			// The price turns red when it is above the current coin count.
 			if(goldPifu>goldCount){
-				buttonLabel.GetComponent<UILabel>().color=Color.red;
+				buttonLabel.color=Color.red;
 			}else{
-				buttonLabel.GetComponent<UILabel>().color=Color.white;
+				buttonLabel.color=Color.white;
 			}
 		}else if(PlayerPrefs.GetInt(pifu)==1){
 			buttonLabel.text="使用";
 			jiage.SetActive(false);
-			buttonLabel.GetComponent<UILabel>().color=Color.white;
+			buttonLabel.color=Color.white;
 		}else if(PlayerPrefs.GetInt(pifu)==2){//使用中的
 			buttonLabel.text="使用中";
 			jiage.SetActive(false);
 			buttonTex.SetActive(false);
-			buttonLabel.GetComponent<UILabel>().color=Color.white;
+			buttonLabel.color=Color.white;
 		}
 	}
 
@@ -71,16 +71,15 @@ public class buttonAI : MonoBehaviour
 					scriptMain01.goldReSet();//更改货币状态
 					jiage.SetActive(false);
 					buttonTex.SetActive(false);
-					buttonLabel.GetComponent<UILabel>().color=Color.white;
+					buttonLabel.color=Color.white;
 					PlayerPrefs.SetInt(pifu,2);
 					buttonLabel.text="使用中";
 					tis.SetActive(true);//提示金币购买成功
 					tisLabel.text="购买成功";
 					StartCoroutine("waitTis");//等待提示消失
-					main01 scriptMain02=mainObj.GetComponent<main01>();
 					// useReset runs before pifuUseNum is set to this skin.
-					scriptMain02.useReset();//重置使用状态
-					scriptMain02.pifuUseNum=pifuNum;//把选中的使用皮肤更该为当前皮肤
+					scriptMain01.useReset();//重置使用状态
+					scriptMain01.pifuUseNum=pifuNum;//把选中的使用皮肤更该为当前皮肤
 					PlayerPrefs.SetInt("ballPifuUse",pifuNum);//更改使用玩的皮肤值
 				}else{
 					tis.SetActive(true);//提示金币不足
@@ -90,9 +89,9 @@ public class buttonAI : MonoBehaviour
 			}else if(PlayerPrefs.GetInt(pifu)==1){//使用
 				PlayerPrefs.SetInt(pifu,2);
 				buttonLabel.text="使用中";
-				main01 scriptMain02=mainObj.GetComponent<main01>();
-				scriptMain02.useReset();//跟换键为使用状态
-				scriptMain02.pifuUseNum=pifuNum;//把选中的使用皮肤更该为当前皮肤
+				main01 scriptMain01=mainObj.GetComponent<main01>();
+				scriptMain01.useReset();//跟换键为使用状态
+				scriptMain01.pifuUseNum=pifuNum;//把选中的使用皮肤更该为当前皮肤
 				PlayerPrefs.SetInt("ballPifuUse",pifuNum);//更改使用玩的皮肤值
 				buttonTex.SetActive(false);
 			}

@@ -38,7 +38,7 @@ public class player : MonoBehaviour {
 		// The shadow is a separate object that is given this ball as its target.
 		GameObject clonShadow=Instantiate(shadowObj,transform.position, Quaternion.identity) as GameObject;
 		shadow scriptShadow=clonShadow.GetComponent<shadow>();
-		scriptShadow.target=gameObject.gameObject;
+		scriptShadow.target=gameObject;
 
 
 		MainCameraOBJ=GameObject.FindGameObjectWithTag("MainCamera");//初始化主相机
@@ -52,7 +52,7 @@ public class player : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		// speedTemp stays 0 until here, so the ball stands still for the first second after begin.
 		speedTemp=speed;
-		GameObject clontTurnPoint=Instantiate(turnPoint,transform.position, Quaternion.identity) as GameObject;
+		Instantiate(turnPoint,transform.position, Quaternion.identity);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -77,7 +77,7 @@ public class player : MonoBehaviour {
 				// 90 turns right, 270 turns left and 180 reverses.
 				transform.eulerAngles+=new Vector3(0,90,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				}
 
 
@@ -86,20 +86,20 @@ public class player : MonoBehaviour {
 			if(script.putdownDO){//移动方块到位才行动
 				transform.eulerAngles+=new Vector3(0,270,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 				}
 		}else if(other.gameObject.tag=="worker_back"){		
 			workerAI script=other.transform.gameObject.GetComponent<workerAI>();
 			if(script.putdownDO){//移动方块到位才行动
 				transform.eulerAngles+=new Vector3(0,180,0);
 				transform.position=other.transform.position;
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 			}
 		}else if(other.gameObject.tag=="stopBox_destroy"){//失败，没击中机关的失败方块
 
 			// This reverses where the ball stands, with no snap and no putdownDO check.
 			transform.eulerAngles+=new Vector3(0,180,0);
-			GameObject clonTurnPoint=Instantiate(turnPoint,transform.position, Quaternion.identity) as GameObject;
+			Instantiate(turnPoint,transform.position, Quaternion.identity);
 
 		}else if(other.gameObject.tag=="worker_return"){
 			workerAI script=other.transform.gameObject.GetComponent<workerAI>();
@@ -115,7 +115,7 @@ public class player : MonoBehaviour {
 				charNum scriptCharNum=MainCameraOBJ.GetComponent<charNum>();
 				scriptCharNum.worker_returnNum--;
 
-				GameObject clonTurnPoint=Instantiate(turnPoint,other.transform.position, Quaternion.identity) as GameObject;
+				Instantiate(turnPoint,other.transform.position, Quaternion.identity);
 			}
 		}else if(other.gameObject.tag=="goal"){
 			speedTemp=0;
@@ -123,13 +123,13 @@ public class player : MonoBehaviour {
 			control scriptControl=MainCameraOBJ.GetComponent<control>();
 			scriptControl.win();
 
-			GameObject clonGoldFX=Instantiate(goldFX,other.transform.position,Quaternion.identity)as GameObject;
+			Instantiate(goldFX,other.transform.position,Quaternion.identity);
 
 		}else if(other.gameObject.tag=="gold"){
 			TrailRenderer tr=gameObject.GetComponent<TrailRenderer>();
 			// Each coin adds 0.5 s to the trail, so four coins add 2 s.
 			tr.time+=0.5f;
-			GameObject clonGoldFX=Instantiate(goldFX,other.transform.position,Quaternion.identity)as GameObject;
+			Instantiate(goldFX,other.transform.position,Quaternion.identity);
 		}else if(other.gameObject.tag=="stopBox"||other.gameObject.tag=="bianyan"||other.gameObject.tag=="lockLine03"){//失败，撞到的失败方块
 			speedTemp=0;
 
@@ -146,14 +146,14 @@ public class player : MonoBehaviour {
 			StartCoroutine("waitChuansong");
 			speedTemp=0;
 
-			GameObject clonGoldFX=Instantiate(goldFX,transform.position,Quaternion.identity)as GameObject;
+			Instantiate(goldFX,transform.position,Quaternion.identity);
 			transform.position=new Vector3(transform.position.x,-10,transform.position.z);
 		}else if(other.gameObject.tag=="chuansong02"&&!chuansongDO){
 			chuansongDO=true;
 			StartCoroutine("waitChuansong02");
 			StartCoroutine("waitChuansong");
 			speedTemp=0;
-			GameObject clonGoldFX=Instantiate(goldFX,transform.position,Quaternion.identity)as GameObject;
+			Instantiate(goldFX,transform.position,Quaternion.identity);
 			transform.position=new Vector3(transform.position.x,-10,transform.position.z);
 		}
 	}
@@ -170,13 +170,13 @@ public class player : MonoBehaviour {
 		// If several objects are tagged chuansong02, only one of them is used.
 		GameObject chuansong02=GameObject.FindGameObjectWithTag("chuansong02");
 		transform.position=new Vector3(chuansong02.transform.position.x,0,chuansong02.transform.position.z);
-		GameObject cloneGoldFX=Instantiate(goldFX,transform.position,Quaternion.identity)as GameObject;
+		Instantiate(goldFX,transform.position,Quaternion.identity);
 	}
 	IEnumerator waitChuansong02(){
 		yield return new WaitForSeconds(0.3f);
 		GameObject chuansong01=GameObject.FindGameObjectWithTag("chuansong01");
 		transform.position=new Vector3(chuansong01.transform.position.x,0,chuansong01.transform.position.z);
-		GameObject cloneGoldFX=Instantiate(goldFX,transform.position,Quaternion.identity)as GameObject;
+		Instantiate(goldFX,transform.position,Quaternion.identity);
 	}
 	IEnumerator waitChuansong(){
 		yield return new WaitForSeconds(0.6f);

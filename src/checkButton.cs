@@ -127,22 +127,22 @@ public class checkButton : MonoBehaviour {
 
 
 
-		GameObject[] creatPoint = GameObject.FindGameObjectsWithTag ("createPoint");
+		GameObject[] objects = GameObject.FindGameObjectsWithTag ("createPoint");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
 			// Snaps grid points to whole units before their coordinates are written.
-			creatPoint[i].transform.localPosition = new Vector3(Mathf.RoundToInt(creatPoint[i].transform.position.x),0,Mathf.RoundToInt(creatPoint[i].transform.position.z));
+			objects[i].transform.localPosition = new Vector3(Mathf.RoundToInt(objects[i].transform.position.x),0,Mathf.RoundToInt(objects[i].transform.position.z));
 
 
 
 			// Type codes: 1 grid point, 2 stopBox, 3 gold, 4 boss, 5 goal, 6 to 9 placed helpers,
 			// 10 stopBox_destroy, 11 and 12 the two chuansong kinds.
-			str [linenumber] = "1 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "1 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 
@@ -158,39 +158,15 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("stopBox");
+		objects = GameObject.FindGameObjectsWithTag ("stopBox");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "2 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
-
-
-
-			File.WriteAllLines (FileName, str);
-
-
-
-			linenumber++;
-
-
-
-		}
-
-
-
-		creatPoint = GameObject.FindGameObjectsWithTag ("gold");
-
-
-
-		for (int i = 0; i < creatPoint.Length; i++) {
-
-
-
-			str [linenumber] = "3 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "2 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 
@@ -206,17 +182,41 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("boss");
+		objects = GameObject.FindGameObjectsWithTag ("gold");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
+
+
+
+			str [linenumber] = "3 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		objects = GameObject.FindGameObjectsWithTag ("boss");
+
+
+
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
 			// Boss and goal lines also carry their y rotation, matching the rotation_y createAI
 			// reads for object IDs 4 and 5.
-			str [linenumber] = "4 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z + " " + creatPoint [i].transform.eulerAngles.y;
+			str [linenumber] = "4 " + objects [i].transform.position.x + " " + objects [i].transform.position.z + " " + objects [i].transform.eulerAngles.y;
 
 
 
@@ -232,39 +232,15 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("goal");
+		objects = GameObject.FindGameObjectsWithTag ("goal");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "5 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z + " " + creatPoint [i].transform.eulerAngles.y;
-
-
-
-			File.WriteAllLines (FileName, str);
-
-
-
-			linenumber++;
-
-
-
-		}
-
-
-
-		creatPoint = GameObject.FindGameObjectsWithTag ("worker_right");
-
-
-
-		for (int i = 0; i < creatPoint.Length; i++) {
-
-
-
-			str [linenumber] = "6 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "5 " + objects [i].transform.position.x + " " + objects [i].transform.position.z + " " + objects [i].transform.eulerAngles.y;
 
 
 
@@ -280,39 +256,15 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("worker_left");
+		objects = GameObject.FindGameObjectsWithTag ("worker_right");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "7 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
-
-
-
-			File.WriteAllLines (FileName, str);
-
-
-
-			linenumber++;
-
-
-
-		}
-
-
-
-		creatPoint = GameObject.FindGameObjectsWithTag ("worker_back");
-
-
-
-		for (int i = 0; i < creatPoint.Length; i++) {
-
-
-
-			str [linenumber] = "8 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "6 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 
@@ -328,39 +280,15 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("worker_return");
+		objects = GameObject.FindGameObjectsWithTag ("worker_left");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "9 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
-
-
-
-			File.WriteAllLines (FileName, str);
-
-
-
-			linenumber++;
-
-
-
-		}
-
-
-
-		creatPoint = GameObject.FindGameObjectsWithTag ("stopBox_destroy");
-
-
-
-		for (int i = 0; i < creatPoint.Length; i++) {
-
-
-
-			str [linenumber] = "10 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "7 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 
@@ -376,15 +304,15 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("chuansong01");
+		objects = GameObject.FindGameObjectsWithTag ("worker_back");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "11 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "8 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 
@@ -400,15 +328,87 @@ public class checkButton : MonoBehaviour {
 
 
 
-		creatPoint = GameObject.FindGameObjectsWithTag ("chuansong02");
+		objects = GameObject.FindGameObjectsWithTag ("worker_return");
 
 
 
-		for (int i = 0; i < creatPoint.Length; i++) {
+		for (int i = 0; i < objects.Length; i++) {
 
 
 
-			str [linenumber] = "12 " + creatPoint [i].transform.position.x + " " + creatPoint [i].transform.position.z;
+			str [linenumber] = "9 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		objects = GameObject.FindGameObjectsWithTag ("stopBox_destroy");
+
+
+
+		for (int i = 0; i < objects.Length; i++) {
+
+
+
+			str [linenumber] = "10 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		objects = GameObject.FindGameObjectsWithTag ("chuansong01");
+
+
+
+		for (int i = 0; i < objects.Length; i++) {
+
+
+
+			str [linenumber] = "11 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
+
+
+
+			File.WriteAllLines (FileName, str);
+
+
+
+			linenumber++;
+
+
+
+		}
+
+
+
+		objects = GameObject.FindGameObjectsWithTag ("chuansong02");
+
+
+
+		for (int i = 0; i < objects.Length; i++) {
+
+
+
+			str [linenumber] = "12 " + objects [i].transform.position.x + " " + objects [i].transform.position.z;
 
 
 

@@ -439,11 +439,11 @@ public class control : MonoBehaviour {
 
 
 
-			AudioSource YX = happyUI.GetComponent<AudioSource>();
+			AudioSource audio = happyUI.GetComponent<AudioSource>();
 
 
 
-			YX.volume = 0;
+			audio.volume = 0;
 
 
 

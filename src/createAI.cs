@@ -74,7 +74,7 @@ public class createAI: MonoBehaviour {
 
 
 
-	int enemy_Num;
+	int objID;
 
 
 
@@ -382,11 +382,11 @@ public class createAI: MonoBehaviour {
 
 
 
-			AudioSource YX = cloneLabelBeginFX.GetComponent<AudioSource>();
+			AudioSource audio = cloneLabelBeginFX.GetComponent<AudioSource>();
 
 
 
-			YX.volume = 0;
+			audio.volume = 0;
 
 
 
@@ -418,7 +418,7 @@ public class createAI: MonoBehaviour {
 
 
 
-		enemy_Num = int.Parse (xmlDoc.SelectSingleNode ("/createObj/obj[" + enemyNum + "]/objID").InnerText);
+		objID = int.Parse (xmlDoc.SelectSingleNode ("/createObj/obj[" + enemyNum + "]/objID").InnerText);
 
 
 
@@ -438,12 +438,12 @@ public class createAI: MonoBehaviour {
 
 
 
-		cloneOBJ = Instantiate (enemy[enemy_Num], posObj, Quaternion.identity) as GameObject;
+		cloneOBJ = Instantiate (enemy[objID], posObj, Quaternion.identity) as GameObject;
 
 
 
 		// Only object IDs 4 and 5 carry rotation_y.
-		if (enemy_Num == 4 || enemy_Num == 5) {
+		if (objID == 4 || objID == 5) {
 
 
 

@@ -64,7 +64,7 @@ public class main01 : MonoBehaviour {
 			//创建结构
 			GameObject buttonClone = Instantiate (button, transform.position, Quaternion.identity) as GameObject;
 			buttonClone.transform.parent = ballUI.transform;
-			buttonClone.transform.localScale=new Vector3(1,1,1);
+			buttonClone.transform.localScale=Vector3.one;
 			buttonClone.transform.localPosition=new Vector2(x,y);
 			buttonAI buttonAI=buttonClone.GetComponent<buttonAI>();
 			// pifuNum runs in step with i here, starting from 0.

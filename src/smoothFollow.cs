@@ -53,8 +53,8 @@ public class smoothFollow : MonoBehaviour {
 			if(Vector2.Distance(new Vector2(transform.position.x,transform.position.z),new Vector2(target.x,target.z))<0.05f)
 			{
 				beginDO=false;
-				control Cotrol = gameObject.GetComponent<control>();
-				Cotrol.cameraMoveOver();
+				control controlAI = gameObject.GetComponent<control>();
+				controlAI.cameraMoveOver();
 			}
 		} 
 		else if (returnGoalDO) 

@@ -34,10 +34,6 @@ public class createAI: MonoBehaviour {
 
 
 
-	string _xmlPath;
-
-
-
 	XmlDocument xmlDoc; 
 
 

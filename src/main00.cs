@@ -5,7 +5,6 @@ using System.Collections;
 /// Logo splash: the closed eye shows from 1.5s to 1.7s, a blink, and the menu scene loads at 3s.
 /// </summary>
 public class main00 : MonoBehaviour {
-	private float yVelocity;
 	public GameObject eyeClose;
 	public float smoothTime = 1.0f;
 	// Use this for initialization

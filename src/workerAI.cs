@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 public class workerAI : MonoBehaviour {
-	private Vector3 posBoss;
 	public GameObject animatorOBJ;
 	private Animator animator;
 	private bool destroyOldDO;

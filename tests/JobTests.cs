@@ -4,11 +4,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test for each job of the game, numbered as they are listed.
+// One test for each job of the game, in the order they are listed.
 public class JobTests {
 
 	[Fact]
-	public void Job01_SplashBlinksThenOpensTheMenu () {
+	public void SplashBlinksThenOpensTheMenu () {
 		Play.Splash ();
 		Play.Do ("wait 1.46");
 		Assert.Null (Play.Find ("eyeClose"));
@@ -23,7 +23,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job02_MenuShowsCoinsAndEachSkinFromItsSavedState () {
+	public void MenuShowsCoinsAndEachSkinFromItsSavedState () {
 		main01 menu = Play.Menu ();
 		Assert.Equal (new float[] { 0, 400, 800, 1200 }, menu.labelUse.Select (b => b.transform.localPosition.x));
 		Assert.Equal ("使用中", Play.Skin (0).buttonLabel.text);
@@ -45,7 +45,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job03_BuyingTakesThePriceAndPutsTheSkinInUse () {
+	public void BuyingTakesThePriceAndPutsTheSkinInUse () {
 		Play.Splash ();
 		PlayerPrefs.SetInt ("goldCount", 5);
 		Play.Do ("wait 3.1", "call button(Clone)#1 OnClick");
@@ -62,7 +62,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job04_UsingAnOwnedSkinDressesTheBall () {
+	public void UsingAnOwnedSkinDressesTheBall () {
 		Play.Splash ();
 		PlayerPrefs.SetInt ("ballPifu03", 1);
 		Play.Do ("wait 3.1", "call button(Clone)#3 OnClick", "wait 0.2");
@@ -73,7 +73,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job05_NextAndPreviousSlideOnePage () {
+	public void NextAndPreviousSlideOnePage () {
 		Play.Menu ();
 		Play.Do ("call Main next");
 		Assert.Null (Play.Find ("next"));
@@ -86,7 +86,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job06_SoundOffMutesTheMenuAndTheGame () {
+	public void SoundOffMutesTheMenuAndTheGame () {
 		main01 menu = Play.Menu ();
 		Play.Do ("call Main sound");
 		Assert.All (menu.buttonSound.Concat (menu.labelUse.Select (b => b.GetComponent<UIPlaySound> ())), s => Assert.Equal (0, s.volume));
@@ -101,7 +101,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job07_ClearingForgetsTheSavedData () {
+	public void ClearingForgetsTheSavedData () {
 		Play.Splash ();
 		PlayerPrefs.SetInt ("goldCount", 9);
 		Play.Do ("wait 3.1", "call Main delet");
@@ -113,7 +113,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job08_StartOpensTheSavedLevel () {
+	public void StartOpensTheSavedLevel () {
 		Play.Menu ();
 		Play.Do ("call Main start", "wait 0.2");
 		Assert.Equal ("level 1", Play.Text ("levelNum"));
@@ -124,7 +124,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job09_ALevelLoadsOneObjectAtATimeThenTheCameraTours () {
+	public void ALevelLoadsOneObjectAtATimeThenTheCameraTours () {
 		Play.Menu ();
 		Play.Do ("call Main start", "wait 0.2");
 		GameObject camera = Play.Find ("Camera");
@@ -150,7 +150,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_HelpersArePutOnGridPointsAndTakenOff () {
+	public void HelpersArePutOnGridPointsAndTakenOff () {
 		control play = Play.Level (1);
 		Play.Do ("call Camera create_right", "drag 1 2");
 		Assert.Equal ("charPlayRight", play.charPlayUI.mainTexture.name);
@@ -165,7 +165,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_TheBallCollectsTheGoldAndWins () {
+	public void TheBallCollectsTheGoldAndWins () {
 		control play = Play.Level (1);
 		Play.Put ("right", 0, 1);
 		Play.Do ("call Camera begin", "wait 0.9");
@@ -187,7 +187,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job12_TheEdgeStopsTheBallAndTheLevelLoadsAgain () {
+	public void TheEdgeStopsTheBallAndTheLevelLoadsAgain () {
 		Play.Level (1);
 		Play.Do ("call Camera begin");
 		Play.Until (() => Play.Find ("loseFX(Clone)") != null);
@@ -201,7 +201,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job13_AReturnHelperStopsTheBallForChanges () {
+	public void AReturnHelperStopsTheBallForChanges () {
 		control play = Play.Level (4);
 		Play.Put ("return", 3, 0);
 		Play.Do ("call Camera begin");
@@ -219,7 +219,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job14_ATeleportBringsTheBallOutOfTheOther () {
+	public void ATeleportBringsTheBallOutOfTheOther () {
 		Play.Level (5);
 		Play.Put ("right", 2, 0);
 		Play.Do ("call Camera begin");
@@ -230,7 +230,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job15_ABreakableBoxTurnsTheBallBackAndGoes () {
+	public void ABreakableBoxTurnsTheBallBackAndGoes () {
 		Play.Level (6);
 		Play.Put ("left", 0, -2);
 		Play.Do ("call Camera begin");
@@ -244,7 +244,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job16_LevelButtonsMoveBetweenLevelsAndToTheMenu () {
+	public void LevelButtonsMoveBetweenLevelsAndToTheMenu () {
 		Play.Level (1);
 		Play.Do ("call Camera nextLevel0", "wait 0.2");
 		Assert.Equal ("level 2", Play.Text ("levelNum"));
@@ -263,7 +263,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job17_AboveLevelTenTheGroundTakesARandomTexture () {
+	public void AboveLevelTenTheGroundTakesARandomTexture () {
 		Play.Level (10);
 		Assert.Equal ("ground00", Play.Find ("ground").GetComponent<Renderer> ().material.mainTexture.name);
 		Play.Level (11);
@@ -271,7 +271,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job18_CheckWritesTheLayoutToSaveTxt () {
+	public void CheckWritesTheLayoutToSaveTxt () {
 		Play.Level (1);
 		Play.Put ("right", 0, 1);
 		Transform point = Play.Find ("createPoint(Clone)").transform;
